@@ -44,7 +44,8 @@ namespace Example
 			foreach (var item in Tools.Drawing)
 			{
 				var o = item.Value;
-				Console.WriteLine($"{item.Key} {o.Kind} extents {Show(o.Extents.min)} to {Show(o.Extents.max)} colour {o.Color}");
+				var (min, max) = o.Extents;
+				Console.WriteLine($"{item.Key} {o.Kind} extents {Show(min)} to {Show(max)} colour {o.Color}");
 				foreach (var x in o.XData)
 					Console.WriteLine($"	{x.Key}={x.Value}");
 			}

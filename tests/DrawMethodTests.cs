@@ -44,7 +44,7 @@ namespace Tests
 			Assert.Equal((255, 165, 0), solid.Color);
 
 			// Before the turn: x from L1 to L1 + (L + 2(t + c) - t) + 4, y within the slab's (W + 1.4) / 2,
-			// z from h + L1·tan(va) down through H1 + H2 + H3
+			// z from h + L1·tan(va) to that plus H1 + H2 + H3
 			double top = 2 + 10 * Math.Tan(5 * Math.PI / 180);
 			double far = 10 + (3 + 2 * 0.7 - 0.1) + 4, half = (2 + 1.4) / 2;
 			// A quarter turn takes (x, y) to (-y, x), then the move to (100, 200, -5)
