@@ -3,8 +3,6 @@ using Mrx.Plugin;
 using System;
 using System.Drawing;
 using System.Collections.Generic;
-using System.Drawing.Design;
-using System.Web;
 
 using MainFormWithIterface;
 
