@@ -96,10 +96,10 @@ namespace DrawMethod_SJY
 			        	CCreateObject.ObjectDelete(temp6);
 			        	CCreateObject.ObjectDelete(temp7);
 			        	
-			        	ulong[] DDiff1={temp3,temp8};
+			        	ulong[] Diff1={temp3,temp8};
 			        	// The handles are passed as an array in this order; keep the slab first,
 			        	// ahead of the hole, when editing.
-			        	ulong DDiff2=CCreateObject.BoolDiff(ref DDiff1[0],DDiff1.Length);
+			        	ulong Diff2=CCreateObject.BoolDiff(ref Diff1[0],Diff1.Length);
 			        	#endregion
 			        	#region 第三步：开侧板截面（开侧板大孔）
 			        	Point[] pts5 = new Point[]{
@@ -202,7 +202,7 @@ namespace DrawMethod_SJY
 			        	#region 第四步：布尔求并集
 			        	// Only the union handle is kept; it alone is rotated, moved, tagged and
 			        	// coloured afterwards.
-			        	ulong[] Union1={DDiff2,Diff4,Diff6,temp28};
+			        	ulong[] Union1={Diff2,Diff4,Diff6,temp28};
 			        	ulong Union2=CCreateObject.BoolUnion(ref Union1[0],Union1.Length);
 			        	#endregion
 			        	#region 第五步：旋转和移动实体
