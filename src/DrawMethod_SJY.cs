@@ -46,8 +46,8 @@ namespace DrawMethod_SJY
 			        	double p=r/2;//半长
 			        	double y=r-t;//直径内部长度
 			        	double f=4;//直径顶板侧边尺寸
-			        	// The outer widths of the slab, the side and the floor band are offsets
-			        	// from W: +1.4, +1.2, +0.0 and +0.5.
+			        	// The outer widths of the top slab, the side, the floor and the floor's side
+			        	// band are offsets from W: +1.4, +1.2, +0.0 and +0.5.
 			        	double o=W+1.4;//直径顶板外宽
 			        	double u=W+1.2;//直径侧边外宽
 			        	double x=W;//直径底板外宽
