@@ -87,7 +87,7 @@ namespace Mrx.Plugin
 		// A turn about the Z axis through the origin, the angle in degrees
 		public static void ObjectTransform_Z(ulong id, double angle)
 		{
-			double cos = Math.Cos(angle * Math.PI / 180), sin = Math.Sin(angle * Math.PI / 180);
+			double radians = angle * Math.PI / 180, cos = Math.Cos(radians), sin = Math.Sin(radians);
 			Edit(id, p => new Point(p.X * cos - p.Y * sin, p.X * sin + p.Y * cos, p.Z));
 		}
 
